@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CharacterStatus : MonoBehaviour
+{
+	public float HP = 100;
+	public float HPmax = 100;
+}
