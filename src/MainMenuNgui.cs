@@ -196,7 +196,7 @@ public class MainMenuNgui : MonoBehaviour
 	{
 		Application.LoadLevel (0);
 
-		PlayerPrefs.SetInt ("DEADFLAG", 0);
+		PlayerPrefs.SetInt ("CHARACTERDEAD", 0);
 	}
 
 	public void Map ()

@@ -119,4 +119,16 @@ public class GameTests
 		Assert.Contains ("OpenURL https://play.google.com/store/apps/developer?id=Example%20Studio&hl=tr", links);
 		Assert.Contains ("clip attack_moose", Do ("AttackCharacter"));
 	}
+
+	[Fact]
+	public void StarvingKillsAndRestartRevives ()
+	{
+		string starving = Do ("wait 1010");
+		Assert.Contains ("DrawTexture", starving);
+		Assert.DoesNotContain ("HP 100 ", starving);
+		Assert.Contains ("HP 0 ", Do ("wait 100"));
+		Assert.StartsWith ("Dead_Menu", Shown ("wait 1"));
+		Assert.Contains ("LoadLevel 0", Do ("Restart_Button"));
+		Assert.Contains ("HP 100 clip  steps False aspect 1.35 minimap 835 430 250 250 skin GameSkin timeScale 1 shown DayLight", Do ("wait 1"));
+	}
 }
