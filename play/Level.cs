@@ -84,7 +84,7 @@ public class Level
 		string[] word = line.Split (' ');
 		if (word[0] == "wait")
 		{
-			for (int i = 0; i < int.Parse (word[1]); i++)
+			for (int i = 0, frames = int.Parse (word[1]); i < frames; i++)
 			{
 				Time.deltaTime = Time.timeScale;
 				Send ("Update");

@@ -112,7 +112,7 @@ namespace UnityEngine
 		}
 
 		public float magnitude { get { return (float)Math.Sqrt (Dot (this, this)); } }
-		public Vector3 normalized { get { return new Vector3 (x / magnitude, y / magnitude, z / magnitude); } }
+		public Vector3 normalized { get { float m = magnitude; return new Vector3 (x / m, y / m, z / m); } }
 
 		public static float Dot (Vector3 a, Vector3 b)
 		{
